@@ -1,5 +1,4 @@
 using ChoiceTech.Halcon.Control;
-using ChoiceTech.Halcon.Controls;
 using HalconDotNet;
 using System;
 using System.Collections.Generic;

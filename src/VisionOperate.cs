@@ -978,18 +978,18 @@ namespace ZenviNo
         {
             try
             {
-                if (!Directory.Exists(Configuration.Systempath + "\\GarreTor\\Vision\\Config\\Project\\MainOpera"))
+                if (!Directory.Exists(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera"))
                 {
                     try
                     {
-                        Directory.CreateDirectory(Configuration.Systempath + "\\GarreTor\\Vision\\Config\\Project\\MainOpera");
+                        Directory.CreateDirectory(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera");
                     }
                     catch
                     { }
                 }
                 System.Runtime.Serialization.IFormatter formatter = new
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                Stream stream = new FileStream(string.Format(Configuration.Systempath + "\\GarreTor\\Vision\\Config\\Project\\MainOpera\\{0}.zalbeto", Project.Instance.configuration.ProgramTitle), System.IO.FileMode.OpenOrCreate,
+                Stream stream = new FileStream(string.Format(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera\\{0}.zalbeto", Project.Instance.configuration.ProgramTitle), System.IO.FileMode.OpenOrCreate,
                     System.IO.FileAccess.Write, System.IO.FileShare.Delete);
                 formatter.Serialize(stream, this);
                 stream.Close();
@@ -1011,18 +1011,18 @@ namespace ZenviNo
         {
             try
             {
-                if (!Directory.Exists(Configuration.Systempath + "\\GarreTor\\Vision\\Config\\Project\\MainOpera"))
+                if (!Directory.Exists(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera"))
                 {
                     try
                     {
-                        Directory.CreateDirectory(Configuration.Systempath + "\\GarreTor\\Vision\\Config\\Project\\MainOpera");
+                        Directory.CreateDirectory(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera");
                     }
                     catch
                     { }
                 }
                 System.Runtime.Serialization.IFormatter formatter = new
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                Stream stream = new FileStream(string.Format(Configuration.Systempath + "\\GarreTor\\Vision\\Config\\Project\\MainOpera\\{0}.zalbeto", Project.Instance.configuration.ProgramTitle), System.IO.FileMode.OpenOrCreate,
+                Stream stream = new FileStream(string.Format(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera\\{0}.zalbeto", Project.Instance.configuration.ProgramTitle), System.IO.FileMode.OpenOrCreate,
                     System.IO.FileAccess.Write, System.IO.FileShare.Delete);
                 formatter.Serialize(stream, this);
                 stream.Close();
@@ -1044,7 +1044,7 @@ namespace ZenviNo
         {
             try
             {
-                String[] names = Directory.GetFiles(Configuration.Systempath + "\\GarreTor\\Vision\\Config\\Project\\MainOpera");
+                String[] names = Directory.GetFiles(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera");
                 for (int i = 0; i < names.Length; i++)
                 {
                     int num = names[i].IndexOf("^"); //找到^的位置
