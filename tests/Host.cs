@@ -119,6 +119,15 @@ namespace ZenviNo.Tests
             });
         }
 
+        /// <summary>
+        /// 点 执行一次，等操作类运行完
+        /// </summary>
+        public void RunOnce(VisionOperate op)
+        {
+            Click("toolStripButton2");
+            Wait(() => op.RunMode == RunMode.Stop && op.GetRunstate() == RunState.Stop);
+        }
+
         public void Dispose()
         {
             Ui(() => Form.Close());
