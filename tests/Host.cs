@@ -120,6 +120,26 @@ namespace ZenviNo.Tests
         }
 
         /// <summary>
+        /// 重新启动：换一个新的 C_KTvision（构造时读取保存的操作类，Load 时运行 Program.Main）
+        /// </summary>
+        public void Restart()
+        {
+            Ui(() =>
+            {
+                Form.Controls.Remove(Control);
+                Control.Dispose();
+                Control = new C_KTvision { Dock = DockStyle.Fill };
+                Form.Controls.Add(Control);
+            });
+            Wait(() => Control.Cthreadname.Items.Count > 0);
+        }
+
+        /// <summary>
+        /// 输出窗口的最后一行
+        /// </summary>
+        public string LastOutput() => Ui(() => UI_Out.M_instance.listView1.Items.Cast<ListViewItem>().Last().Text);
+
+        /// <summary>
         /// 点 执行一次，等操作类运行完
         /// </summary>
         public void RunOnce(VisionOperate op)

@@ -89,7 +89,7 @@ namespace ZenviNo.Tests
             host.Ui(() => host.Control.hWindow_Final1.Resulestrtex = "");
             host.RunOnce(op);
             Assert.Equal("NG", host.Control.hWindow_Final1.Resulestrtex);
-            host.Wait(() => UI_Out.M_instance.listView1.Items.Cast<ListViewItem>().Last().Text.EndsWith("图像路径下无有效图像文件"));
+            Assert.EndsWith("图像路径下无有效图像文件", host.LastOutput());
 
             Host.SetImages(Host.Blobs(10, 20, 30));
             host.RunOnce(op);

@@ -25,8 +25,8 @@ namespace ZenviNo.Tests
             host.Ui(() => host.Control.cloneobject.SaveOperate(host.Control));
             string path = @".\KinTai\Vision\Config\Project\MainOpera\" + Project.Instance.configuration.ProgramTitle + ".zalbeto";
             Assert.True(File.Exists(path));
-            C_KTvision second = host.Ui(() => new C_KTvision());
-            Assert.Equal("op1", second.cloneobject.visionOperates.Single().Operatename);
+            host.Restart();
+            Assert.Equal("op1", host.Control.cloneobject.visionOperates.Single().Operatename);
         }
 
         [Fact]
