@@ -594,7 +594,7 @@ namespace ZenviNo
                 }
             }
             // Same id parsing as above, with the prefix length 42 for the MainOpera directory. The
-            // operator set that is loaded is not assigned back to cloneobject here.
+            // loaded operator set replaces cloneobject.
             var files1 = Directory.GetFiles(Configuration.Systempath + @"\KinTai\Vision\Config\Project\MainOpera");
             for (int i = 0; i < files1.Length; i++)
             {
@@ -602,7 +602,7 @@ namespace ZenviNo
                 string s = files1[i].Substring(42, num - 42);
                 if (s == solutionid.ToString())
                 {
-                    Cloneobject.LoadProject(this, files1[i]);
+                    cloneobject = Cloneobject.LoadProject(this, files1[i]);
                 }
             }
         }

@@ -18,6 +18,8 @@ namespace ZenviNo.Tests
         public static readonly string ImageDir = Path.Combine(Application.StartupPath, "Image");
         public static readonly string CameraDir = Path.Combine(Application.StartupPath, "Camera", "Cam0");
         public Form Form;
+        // 换下的控件一直引用着：Mono 终结 ToolStripTextBox 时会抛出 GDI+ 异常并结束进程
+        private readonly System.Collections.Generic.List<C_KTvision> retired = new System.Collections.Generic.List<C_KTvision>();
         public C_KTvision Control;
 
         public Host()
@@ -127,7 +129,7 @@ namespace ZenviNo.Tests
             Ui(() =>
             {
                 Form.Controls.Remove(Control);
-                Control.Dispose();
+                retired.Add(Control);
                 Control = new C_KTvision { Dock = DockStyle.Fill };
                 Form.Controls.Add(Control);
             });
@@ -148,9 +150,12 @@ namespace ZenviNo.Tests
             Wait(() => op.RunMode == RunMode.Stop && op.GetRunstate() == RunState.Stop);
         }
 
+        /// <summary>
+        /// 窗体不释放（同上），进程结束时一并结束
+        /// </summary>
         public void Dispose()
         {
-            Ui(() => Form.Close());
+            Ui(() => Form.Hide());
         }
     }
 

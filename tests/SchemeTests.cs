@@ -1,0 +1,60 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace ZenviNo.Tests
+{
+    [Collection("ui")]
+    public class SchemeTests
+    {
+        private readonly Host host;
+
+        public SchemeTests(Host host)
+        {
+            this.host = host;
+        }
+
+        private static string[] Files() =>
+            Directory.GetFiles("KinTai/Vision/Config/Project/Vision").Concat(Directory.GetFiles("KinTai/Vision/Config/Project/MainOpera"))
+                .Select(Path.GetFileName).OrderBy(f => f).ToArray();
+
+        private string[] Operators() => host.Control.cloneobject.visionOperates.Select(o => o.Operatename).ToArray();
+
+        [Fact]
+        public void CreateOpenAndDeleteSchemes()
+        {
+            Host.SetImages(Host.Blobs(10, 20, 30));
+            host.ResetOp1();
+            host.Ui(() => host.Control.CreateScheme(2, "方案B"));
+            Assert.Equal("2^方案B", Project.Instance.configuration.ProgramTitle);
+            Assert.Contains("2^方案B.solution", Files());
+            Assert.Contains("2^方案B.zalbeto", Files());
+
+            // 新的启动打开方案 2 及其操作类
+            host.Restart();
+            Assert.Equal(2, Project.Instance.curEngine.schemeID);
+            Assert.Equal(new[] { "op1" }, Operators());
+            host.Ui(() =>
+            {
+                host.Control.NewViperator("op2");
+                host.Control.cloneobject.SaveOperate(host.Control);
+            });
+
+            host.Ui(() => host.Control.OpenScheme(1));
+            Assert.Equal(1, Project.Instance.curEngine.schemeID);
+            Assert.Equal("1^默认方案", Project.Instance.configuration.ProgramTitle);
+            Assert.Equal(new[] { "op1" }, Operators());
+            host.Ui(() => host.Control.hWindow_Final1.Resulestrtex = "");
+            host.Click("toolStripButton2");
+            host.Wait(() => host.Control.hWindow_Final1.Resulestrtex == "OK");
+
+            string[] before = Files();
+            host.Ui(() => host.Control.DeleteScheme(99));
+            Assert.Equal(before, Files());
+            host.Ui(() => host.Control.DeleteScheme(2));
+            Assert.Equal(before.Where(f => !f.StartsWith("2^")).ToArray(), Files());
+            Assert.Contains("1^默认方案.solution", Files());
+            Assert.DoesNotContain(Project.Instance.L_engineList, s => s.schemeID == 2);
+        }
+    }
+}
