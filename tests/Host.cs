@@ -129,6 +129,8 @@ namespace ZenviNo.Tests
             Ui(() =>
             {
                 Form.Controls.Remove(Control);
+                // 换下的控件仍订阅 VisionOperate.ClearWindow，让它只清自己的单窗口
+                Control.UNbinding = true;
                 retired.Add(Control);
                 Control = new C_KTvision { Dock = DockStyle.Fill };
                 Form.Controls.Add(Control);

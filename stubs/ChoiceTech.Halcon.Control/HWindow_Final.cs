@@ -22,6 +22,7 @@ namespace ChoiceTech.Halcon.Control
     {
         private readonly object sync = new object();
         private Bitmap bitmap;
+        private HImage shown;
         private readonly List<KeyValuePair<HObject, Color>> objects = new List<KeyValuePair<HObject, Color>>();
         private readonly List<Tuple<int, int, Color, string>> strings = new List<Tuple<int, int, Color, string>>();
         private string textStr = "", operatext = "";
@@ -68,18 +69,9 @@ namespace ChoiceTech.Halcon.Control
         /// </summary>
         public void HobjectToHimage(HImage image)
         {
-            Bitmap bmp = new Bitmap(image.width, image.height, PixelFormat.Format24bppRgb);
-            BitmapData data = bmp.LockBits(new Rectangle(0, 0, image.width, image.height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
-            byte[] rgb = new byte[data.Stride * image.height];
-            for (int r = 0; r < image.height; r++)
-                for (int c = 0; c < image.width; c++)
-                    rgb[r * data.Stride + c * 3] = rgb[r * data.Stride + c * 3 + 1] = rgb[r * data.Stride + c * 3 + 2] = image.pixels[r * image.width + c];
-            Marshal.Copy(rgb, 0, data.Scan0, rgb.Length);
-            bmp.UnlockBits(data);
             lock (sync)
             {
                 h_Image = image;
-                bitmap = bmp;
                 objects.Clear();
                 strings.Clear();
             }
@@ -91,7 +83,6 @@ namespace ChoiceTech.Halcon.Control
             lock (sync)
             {
                 h_Image = null;
-                bitmap = null;
                 objects.Clear();
                 strings.Clear();
             }
@@ -112,6 +103,22 @@ namespace ChoiceTech.Halcon.Control
             Redraw();
         }
 
+        /// <summary>
+        /// 灰度像素转成位图（在界面线程上，libgdiplus 不宜多线程同时使用）
+        /// </summary>
+        private static Bitmap ToBitmap(HImage image)
+        {
+            Bitmap bmp = new Bitmap(image.width, image.height, PixelFormat.Format24bppRgb);
+            BitmapData data = bmp.LockBits(new Rectangle(0, 0, image.width, image.height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            byte[] rgb = new byte[data.Stride * image.height];
+            for (int r = 0; r < image.height; r++)
+                for (int c = 0; c < image.width; c++)
+                    rgb[r * data.Stride + c * 3] = rgb[r * data.Stride + c * 3 + 1] = rgb[r * data.Stride + c * 3 + 2] = image.pixels[r * image.width + c];
+            Marshal.Copy(rgb, 0, data.Scan0, rgb.Length);
+            bmp.UnlockBits(data);
+            return bmp;
+        }
+
         private void Redraw()
         {
             if (IsHandleCreated)
@@ -125,6 +132,12 @@ namespace ChoiceTech.Halcon.Control
             g.Clear(Color.Black);
             lock (sync)
             {
+                if (shown != h_Image)
+                {
+                    bitmap?.Dispose();
+                    bitmap = h_Image == null ? null : ToBitmap(h_Image);
+                    shown = h_Image;
+                }
                 if (bitmap != null)
                 {
                     float s = Math.Min((float)ClientSize.Width / bitmap.Width, (float)ClientSize.Height / bitmap.Height);

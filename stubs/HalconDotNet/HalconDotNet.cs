@@ -74,11 +74,8 @@ namespace HalconDotNet
         public void ReadImage(string fileName)
         {
             using (FileStream fs = File.OpenRead(fileName))
-            using (Bitmap src = new Bitmap(fs))
-            using (Bitmap bmp = new Bitmap(src.Width, src.Height, PixelFormat.Format32bppArgb))
+            using (Bitmap bmp = new Bitmap(fs))
             {
-                using (Graphics g = Graphics.FromImage(bmp))
-                    g.DrawImage(src, 0, 0, src.Width, src.Height);
                 BitmapData data = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
                 byte[] bgra = new byte[data.Stride * bmp.Height];
                 Marshal.Copy(data.Scan0, bgra, 0, bgra.Length);
