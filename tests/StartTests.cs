@@ -32,7 +32,12 @@ namespace ZenviNo.Tests
         [Fact]
         public void ChoosingJobInComboSetsSelectjobname()
         {
-            host.Ui(() => host.Control.Cthreadname.SelectedIndex = 0);
+            Project.Instance.curEngine.Selectjobname = "";
+            host.Ui(() =>
+            {
+                host.Control.Cthreadname.SelectedIndex = -1;
+                host.Control.Cthreadname.SelectedIndex = 0;
+            });
             Assert.Equal("流程1", Project.Instance.curEngine.Selectjobname);
         }
 

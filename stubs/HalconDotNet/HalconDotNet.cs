@@ -24,8 +24,6 @@ namespace HalconDotNet
 
         public HTuple(params object[] values) { data = values; }
         public HTuple(int value) : this((object)value) { }
-        public HTuple(double value) : this((object)value) { }
-        public HTuple(IntPtr value) : this((object)value) { }
 
         public int Length => data.Length;
 
@@ -34,11 +32,9 @@ namespace HalconDotNet
         public HTuple TupleConcat(HTuple other) => new HTuple(data.Concat(other.data).ToArray());
 
         public static implicit operator HTuple(int value) => new HTuple(value);
-        public static implicit operator HTuple(double value) => new HTuple(value);
-        public static implicit operator HTuple(IntPtr value) => new HTuple(value);
+        public static implicit operator HTuple(IntPtr value) => new HTuple((object)value);
         public static implicit operator IntPtr(HTuple t) => (IntPtr)t.data[0];
         public static explicit operator int(HTuple t) => Convert.ToInt32(t.data[0]);
-        public static explicit operator double(HTuple t) => Convert.ToDouble(t.data[0]);
 
         public static HTuple operator *(HTuple a, HTuple b) =>
             new HTuple(a.data.Select((v, i) => (object)(Convert.ToDouble(v) * Convert.ToDouble(b.data[i]))).ToArray());
