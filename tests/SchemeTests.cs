@@ -20,6 +20,13 @@ namespace ZenviNo.Tests
 
         private string[] Operators() => host.Control.cloneobject.visionOperates.Select(o => o.Operatename).ToArray();
 
+        private void RunOnceGivesOk()
+        {
+            host.Ui(() => host.Control.hWindow_Final1.Resulestrtex = "");
+            host.Click("toolStripButton2");
+            host.Wait(() => host.Control.hWindow_Final1.Resulestrtex == "OK");
+        }
+
         [Fact]
         public void CreateOpenAndDeleteSchemes()
         {
@@ -34,6 +41,7 @@ namespace ZenviNo.Tests
             host.Restart();
             Assert.Equal(2, Project.Instance.curEngine.schemeID);
             Assert.Equal(new[] { "op1" }, Operators());
+            RunOnceGivesOk();
             host.Ui(() =>
             {
                 host.Control.NewViperator("op2");
@@ -44,9 +52,7 @@ namespace ZenviNo.Tests
             Assert.Equal(1, Project.Instance.curEngine.schemeID);
             Assert.Equal("1^默认方案", Project.Instance.configuration.ProgramTitle);
             Assert.Equal(new[] { "op1" }, Operators());
-            host.Ui(() => host.Control.hWindow_Final1.Resulestrtex = "");
-            host.Click("toolStripButton2");
-            host.Wait(() => host.Control.hWindow_Final1.Resulestrtex == "OK");
+            RunOnceGivesOk();
 
             string[] before = Files();
             host.Ui(() => host.Control.DeleteScheme(99));
@@ -55,6 +61,7 @@ namespace ZenviNo.Tests
             Assert.Equal(before.Where(f => !f.StartsWith("2^")).ToArray(), Files());
             Assert.Contains("1^默认方案.solution", Files());
             Assert.DoesNotContain(Project.Instance.L_engineList, s => s.schemeID == 2);
+            RunOnceGivesOk();
         }
     }
 }
