@@ -56,7 +56,6 @@ namespace ZenviNo
         {
             if (L_outputs == null)
                 L_outputs = new List<Tuple<string, string, object>>();
-            L_outputs.RemoveAll(o => o.Item1 == type.ToString() && o.Item2 == name);
             L_outputs.Add(Tuple.Create(type.ToString(), name, value));
         }
     }

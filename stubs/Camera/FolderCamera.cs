@@ -48,8 +48,6 @@ namespace ZenviNo
             HImage image = new HImage();
             image.ReadImage(files[frame]);
             m_Image = image;
-            if (eventWait == null)
-                eventWait = new System.Threading.ManualResetEvent(false);
             eventWait.Set();
             return true;
         }
