@@ -253,7 +253,7 @@ namespace ZenviNo
             }
             else
             {
-                Cthread mThread = Cthread.FindJobByID(cloneobject.visionOperates[index].Index);
+                Cthread mThread = Cthread.FindJobByID(cloneobject.visionOperates[index].JobID);
                 if (mThread != null)
                 {
                     if (Cthreadname.Text == mThread.jobName)
@@ -367,7 +367,7 @@ namespace ZenviNo
             }
             else
             {
-                Cthread mThread = Cthread.FindJobByID(cloneobject.visionOperates[Convert.ToInt32(prjname) - 1].Index);
+                Cthread mThread = Cthread.FindJobByID(cloneobject.visionOperates[Convert.ToInt32(prjname) - 1].JobID);
                 if (mThread != null)
                 {
                     if (Cthreadname.Text == mThread.jobName)

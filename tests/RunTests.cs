@@ -55,6 +55,20 @@ namespace ZenviNo.Tests
             host.RunOnce(op);
             Assert.Equal(new[] { "(17.00,17.00)", "(69.50,109.50)" }, Strings(window));
             Assert.Equal(2, Table().Length);
+
+            // 第二个操作类（Index 1，流程 0）执行一次：单窗口显示它自己的图像和 NG
+            VisionOperate op2 = host.Ui(() =>
+            {
+                host.Control.NewViperator("op2");
+                Project.Resultcom(1, "斑点分析1");
+                host.Control.Selectoperarun(1);
+                return host.Control.cloneobject.visionOperates[1];
+            });
+            Host.SetImages(Host.Blobs());
+            host.RunOnce(op2);
+            Assert.Same(op2.himage, window.h_Image);
+            Assert.Equal("NG", window.Resulestrtex);
+            Assert.Equal(Color.Red, window.Resulestr.ForeColor);
         }
 
         [Fact]
