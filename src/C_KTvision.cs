@@ -184,8 +184,8 @@ namespace ZenviNo
                     try
                     {
                         // The saved operator set is named after the program title. If it is
-                        // missing, the freshly created Cloneobject stays in use, and a failed load
-                        // is ignored with no log entry.
+                        // missing, the freshly created Cloneobject stays in use. A failed load
+                        // shows 加载项目失败, logs the error and gives an empty set.
                         string path = string.Format(Configuration.Systempath + @"\KinTai\Vision\Config\Project\MainOpera\{0}.zalbeto", Project.Instance.configuration.ProgramTitle);
                         if (File.Exists(path))
                         {
@@ -424,15 +424,18 @@ namespace ZenviNo
                             while (t < UI_Job.M_instance.tbc_jobs.TabPages.Count)
                             {
                                 if (UI_Job.M_instance.tbc_jobs.TabPages[t].Text == oldname)
+                                {
                                     UI_Job.M_instance.tbc_jobs.TabPages.Remove(UI_Job.M_instance.tbc_jobs.TabPages[t]);
-                                if (t == UI_Job.M_instance.tbc_jobs.TabPages.Count)
-                                    UI_Job.M_instance.tbc_jobs.SelectedIndex = t - 1;
-                                else
-                                    UI_Job.M_instance.tbc_jobs.SelectedIndex = t;
-                                break;
+                                    if (t == UI_Job.M_instance.tbc_jobs.TabPages.Count)
+                                        UI_Job.M_instance.tbc_jobs.SelectedIndex = t - 1;
+                                    else
+                                        UI_Job.M_instance.tbc_jobs.SelectedIndex = t;
+                                    break;
+                                }
+                                t++;
                             }
                         }
-                        Project.Instance.jobidlist.Remove(i);
+                        Project.Instance.jobidlist.RemoveAt(i--);
                         vision.Changejobid = false;
                     }
                 }
@@ -568,14 +571,12 @@ namespace ZenviNo
 
         public void OpenScheme(int solutionid)
         {
-            // The solution id is read from each file path as the characters from index 39 up to
-            // the first '^'. The fixed index matches the length of the directory prefix. A path
-            // without '^' gives IndexOf = -1, and Substring then throws.
+            // The solution id is read from each file name as the characters before the first '^',
+            // whatever the length of the directory prefix.
             var files = Directory.GetFiles(Configuration.Systempath + @"\KinTai\Vision\Config\Project\Vision");
             for (int i = 0; i < files.Length; i++)
             {
-                int num = files[i].IndexOf("^");
-                string s = files[i].Substring(39, num - 39);
+                string s = Path.GetFileName(files[i]).Split('^')[0];
                 if (s == solutionid.ToString())
                 {
                     Project.LoadProject(files[i]);
@@ -593,13 +594,12 @@ namespace ZenviNo
                     }
                 }
             }
-            // Same id parsing as above, with the prefix length 42 for the MainOpera directory. The
-            // loaded operator set replaces cloneobject.
+            // Same id parsing as above, for the MainOpera directory. The loaded operator set
+            // replaces cloneobject.
             var files1 = Directory.GetFiles(Configuration.Systempath + @"\KinTai\Vision\Config\Project\MainOpera");
             for (int i = 0; i < files1.Length; i++)
             {
-                int num = files1[i].IndexOf("^");
-                string s = files1[i].Substring(42, num - 42);
+                string s = Path.GetFileName(files1[i]).Split('^')[0];
                 if (s == solutionid.ToString())
                 {
                     cloneobject = Cloneobject.LoadProject(this, files1[i]);
@@ -630,9 +630,10 @@ namespace ZenviNo
                 frm.F_Mainload();
                 AddTwoGroups();
                 mainUIOperate.SelecImagewin();
-                // The operator set is written back right after startup, so the file exists even if
-                // the loaded one was missing.
-                cloneobject.SaveOperate(this);
+                // The operator set is written right after startup only when its file is missing, so
+                // the file exists; a file that failed to load is not overwritten by the empty set.
+                if (!File.Exists(string.Format(Configuration.Systempath + @"\KinTai\Vision\Config\Project\MainOpera\{0}.zalbeto", Project.Instance.configuration.ProgramTitle)))
+                    cloneobject.SaveOperate(this);
             }
             catch (Exception ex)
             {
@@ -666,6 +667,11 @@ namespace ZenviNo
         /// </summary>
         public void OutputMsg(string msg, Color color)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<string, Color>(OutputMsg), msg, color);
+                return;
+            }
             try
             {
                 this.lbl_output.Text = DateTime.Now.ToString("HH:mm:ss") + "    " + msg;
@@ -1180,7 +1186,9 @@ namespace ZenviNo
                                 if (xian[i])
                                 {
                                     listView1.Columns.Add(bt[i], num2, HorizontalAlignment.Left);
-                                    if (i > 0)
+                                    // The transpose below already takes every shown column, so it runs
+                                    // once, at the first value column (the name column is the other).
+                                    if (i > 0 && listView1.Columns.Count == 2)
                                     {
                                         if (resulelase == null)
                                             resulelase = new List<List<string>>();

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using HalconDotNet;
 
 namespace ZenviNo
 {
@@ -43,7 +44,7 @@ namespace ZenviNo
                     {
                         if (File.Exists(ProjectPath))
                             using (Stream stream = File.OpenRead(ProjectPath))
-                                _instance = (Project)new BinaryFormatter().Deserialize(stream);
+                                _instance = (Project)new BinaryFormatter { Binder = new ProjectBinder() }.Deserialize(stream);
                     }
                     catch (Exception ex)
                     {
@@ -92,7 +93,7 @@ namespace ZenviNo
         {
             Solution solution;
             using (Stream stream = File.OpenRead(path))
-                solution = (Solution)new BinaryFormatter().Deserialize(stream);
+                solution = (Solution)new BinaryFormatter { Binder = new ProjectBinder() }.Deserialize(stream);
             Project project = Instance;
             solution.g_AcqDeviceList = project.curEngine?.g_AcqDeviceList ?? new List<CamerBase>();
             if (project.curEngine != null)
@@ -117,6 +118,31 @@ namespace ZenviNo
                 new BinaryFormatter().Serialize(stream, project.curEngine);
             using (Stream stream = File.Create(ProjectPath))
                 new BinaryFormatter().Serialize(stream, project);
+        }
+    }
+
+    /// <summary>
+    /// 读取项目、方案和操作类文件时只认这些文件里会有的类型：本程序集和 HALCON 的类型、基础类型及其数组和 List，
+    /// 其它类型不读入
+    /// </summary>
+    internal sealed class ProjectBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !Allowed(type))
+                throw new SerializationException("文件中有不允许的类型：" + typeName);
+            return type;
+        }
+
+        private static bool Allowed(Type type)
+        {
+            if (type.IsArray)
+                return Allowed(type.GetElementType());
+            if (type.IsGenericType)
+                return type.GetGenericTypeDefinition() == typeof(List<>) && type.GetGenericArguments().All(Allowed);
+            return type.Assembly == typeof(Project).Assembly || type.Assembly == typeof(HObject).Assembly
+                || type.IsPrimitive || type == typeof(string) || type == typeof(object);
         }
     }
 }

@@ -282,17 +282,23 @@ namespace ZenviNo
                         if (RunMode == RunMode.Once)
                         {
                             Cthread currentJob = Cthread.FindJobByID(JobID);
-                            //如果没有这个job，那么直接返回
+                            //如果没有这个job，那么停止本次运行，线程等待下一次
                             if (currentJob == null)
-                                return;
+                            {
+                                RunStop();
+                                continue;
+                            }
                             currentJob.Run(_index, Camerselect);
                         }
                         else
                         {
                             Cthread currentJob = Cthread.FindJobByID(Cyclejobid);
-                            //如果没有这个job，那么直接返回
+                            //如果没有这个job，那么停止本次运行，线程等待下一次
                             if (currentJob == null)
-                                return;
+                            {
+                                RunStop();
+                                continue;
+                            }
                             currentJob.Run(_index, Camerselect);
                         }
                         if (RunMode !=RunMode.Stop)
@@ -300,9 +306,12 @@ namespace ZenviNo
                             if (RunMode == RunMode.Cycle)
                             {
                                 Cthread job = Cthread.FindJobByID(Cyclejobid);
-                                //如果没有这个job，那么直接返回
+                                //如果没有这个job，那么停止本次运行，线程等待下一次
                                 if (job == null)
-                                    return;
+                                {
+                                    RunStop();
+                                    continue;
+                                }
                                 //获取输出列表
                                 GetAllResults(Cyclejobid);
                                 if (this.c_KTvision1.cloneobject.visionOperates[_index].himage != null && this.c_KTvision1.cloneobject.visionOperates[_index].himage.IsInitialized())
@@ -315,9 +324,12 @@ namespace ZenviNo
                             else
                             {
                                 Cthread job = Cthread.FindJobByID(JobID);
-                                //如果没有这个job，那么直接返回
+                                //如果没有这个job，那么停止本次运行，线程等待下一次
                                 if (job == null)
-                                    return;
+                                {
+                                    RunStop();
+                                    continue;
+                                }
                                 //获取输出列表
                                 GetAllResults(JobID);
                                 //输出图像
@@ -333,7 +345,10 @@ namespace ZenviNo
                         if (RunMode == RunMode.Once)
                         {
                             RunMode = RunMode.Stop;
-                            UI_Job.M_instance.btn_runLoop.Text = "连续运行";
+                            if (UI_Job.M_instance.InvokeRequired)
+                                UI_Job.M_instance.BeginInvoke(new Action(() => UI_Job.M_instance.btn_runLoop.Text = "连续运行"));
+                            else
+                                UI_Job.M_instance.btn_runLoop.Text = "连续运行";
                             this.RunStop();
                         }
 
@@ -385,6 +400,12 @@ namespace ZenviNo
         /// <param name="img"></param>
         private void Show(int index, HImage img)
         {
+            //Solution.Show 只指向最后创建的操作类：别的操作类的图像交给它自己记录
+            if (c_KTvision1.cloneobject.visionOperates[index] != this)
+            {
+                c_KTvision1.cloneobject.visionOperates[index].Show(index, img);
+                return;
+            }
             if (img != null)
             {
                 c_KTvision1.cloneobject.visionOperates[index].himage = img;
@@ -528,6 +549,8 @@ namespace ZenviNo
                     catch
                     {
                         UI_Out.M_instance.OutputMsg("读取照片失败", Color.Red);
+                        res = null;
+                        return;
                     }
                     break;
                     #endregion
@@ -696,8 +719,8 @@ namespace ZenviNo
                 m_AutoResetEvent = new AutoResetEvent(false);
             }
             UI_Job.M_instance.btn_runLoop.Text = "停止运行";
-            m_AutoResetEvent.Set();
             RunMode = RunMode.Once;
+            m_AutoResetEvent.Set();
         }
         /// <summary>
         /// 运行循环
@@ -848,7 +871,10 @@ namespace ZenviNo
         public void RunStop()
         {
             m_ThreadStatus = false;
-            UI_Job.M_instance.btn_runLoop.Text = "连续运行";
+            if (UI_Job.M_instance.InvokeRequired)
+                UI_Job.M_instance.BeginInvoke(new Action(() => UI_Job.M_instance.btn_runLoop.Text = "连续运行"));
+            else
+                UI_Job.M_instance.btn_runLoop.Text = "连续运行";
             if (RunMode == RunMode.Cycle && !Changejobid)
             {
                 Thread.Sleep(100);
@@ -882,7 +908,7 @@ namespace ZenviNo
             {
                 if (job.ResultsDic.ContainsKey(_Modelname))
                 {
-                    MoudelResults = job.ResultsDic[_Modelname];
+                    MoudelResults = Cloneobject.DeepCopy(job.ResultsDic[_Modelname]);
                     Changeresule(MoudelResults);
                     Datalist?.Invoke(c_KTvision1.cloneobject.visionOperates[_index].Operatename, MoudelResults);
                 }
@@ -898,7 +924,7 @@ namespace ZenviNo
                 MoudelResults[i].Radius = commonResults[i].Radius * this.c_KTvision1.cloneobject.visionOperates[_index].ScaleX;
                 MoudelResults[i].Distance = commonResults[i].Distance * this.c_KTvision1.cloneobject.visionOperates[_index].ScaleX;
                 MoudelResults[i].Diameter = commonResults[i].Diameter * this.c_KTvision1.cloneobject.visionOperates[_index].ScaleX;
-                MoudelResults[i].Circular = commonResults[i].Circular * this.c_KTvision1.cloneobject.visionOperates[_index].ScaleX;
+                MoudelResults[i].Circular = commonResults[i].Circular;//圆度无量纲，不按比例换算
             }
         }
         #endregion // 线程调用方法
@@ -989,10 +1015,12 @@ namespace ZenviNo
                 }
                 System.Runtime.Serialization.IFormatter formatter = new
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                Stream stream = new FileStream(string.Format(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera\\{0}.zalbeto", Project.Instance.configuration.ProgramTitle), System.IO.FileMode.OpenOrCreate,
-                    System.IO.FileAccess.Write, System.IO.FileShare.Delete);
-                formatter.Serialize(stream, this);
-                stream.Close();
+                using (Stream stream = new FileStream(string.Format(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera\\{0}.zalbeto", Project.Instance.configuration.ProgramTitle), System.IO.FileMode.Create,
+                    System.IO.FileAccess.Write, System.IO.FileShare.Delete))
+                {
+                    formatter.Serialize(stream, this);
+                    stream.Close();
+                }
                 UI_Out.M_instance.OutputMsg("保存操作类成功", Color.Black);
             }
             catch (Exception e)
@@ -1022,10 +1050,12 @@ namespace ZenviNo
                 }
                 System.Runtime.Serialization.IFormatter formatter = new
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                Stream stream = new FileStream(string.Format(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera\\{0}.zalbeto", Project.Instance.configuration.ProgramTitle), System.IO.FileMode.OpenOrCreate,
-                    System.IO.FileAccess.Write, System.IO.FileShare.Delete);
-                formatter.Serialize(stream, this);
-                stream.Close();
+                using (Stream stream = new FileStream(string.Format(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera\\{0}.zalbeto", Project.Instance.configuration.ProgramTitle), System.IO.FileMode.Create,
+                    System.IO.FileAccess.Write, System.IO.FileShare.Delete))
+                {
+                    formatter.Serialize(stream, this);
+                    stream.Close();
+                }
                 UI_Out.M_instance.OutputMsg("保存操作类成功", Color.Black);
             }
             catch (Exception e)
@@ -1047,8 +1077,7 @@ namespace ZenviNo
                 String[] names = Directory.GetFiles(Configuration.Systempath + "\\KinTai\\Vision\\Config\\Project\\MainOpera");
                 for (int i = 0; i < names.Length; i++)
                 {
-                    int num = names[i].IndexOf("^"); //找到^的位置
-                    string index = names[i].Substring(42, num - 42);
+                    string index = Path.GetFileName(names[i]).Split('^')[0]; //文件名中^之前的序号
                     if (index == operaid.ToString())
                     {
                         File.SetAttributes(names[i], FileAttributes.Normal);
@@ -1078,10 +1107,13 @@ namespace ZenviNo
             {
                 System.Runtime.Serialization.IFormatter formatter = new
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                Stream stream = new FileStream(path, System.IO.FileMode.Open,
-                    System.IO.FileAccess.Read, System.IO.FileShare.None);
-                _instance = (Cloneobject)formatter.Deserialize(stream);
-                stream.Close();
+                formatter.Binder = new ProjectBinder();
+                using (Stream stream = new FileStream(path, System.IO.FileMode.Open,
+                    System.IO.FileAccess.Read, System.IO.FileShare.None))
+                {
+                    _instance = (Cloneobject)formatter.Deserialize(stream);
+                    stream.Close();
+                }
                 if (_instance.visionOperates != null)
                 {
                     if (_instance.visionOperates.Count > 0)

@@ -37,6 +37,8 @@ namespace ZenviNo.Tests
             CamerBase camera = Project.Instance.curEngine.g_AcqDeviceList.Single();
             camera.OriginX = 7;
             camera.ScaleX = 0.25;
+            // 后建的 op2 接收图像（Solution.Show），相机数据仍记到 op1 上
+            host.Ui(() => host.Control.NewViperator("op2"));
             host.RunOnce(op);
             Assert.Equal("(9.50,9.50)", host.Ui(() => Host.Field<List<System.Tuple<int, int, Color, string>>>(host.Control.hWindow_Final1, "strings").Single().Item4));
             Assert.Equal("Cam0", op.m_Camertype);
@@ -54,7 +56,7 @@ namespace ZenviNo.Tests
         }
 
         [Fact]
-        public void CaptureImageFromLocalAndFolderGivesFileGrayValuesAndEmptyFolderDoesNotCrash()
+        public void CaptureImageFromLocalAndFolderGivesFileGrayValuesAndEmptyFolderGivesNoImage()
         {
             Bitmap local = Host.Blobs(30, 40, 25), folder = Host.Blobs(70, 90, 12);
             Host.SetImages(folder);
@@ -69,7 +71,8 @@ namespace ZenviNo.Tests
             AssertSamePixels(folder, host.Ui(() => { op.CaptureImage(out Bitmap b); return b; }));
 
             Host.SetImages();
-            Assert.NotNull(host.Ui(() => { op.CaptureImage(out Bitmap b); return b; }));
+            op = host.ResetOp1();
+            Assert.Null(host.Ui(() => { op.CaptureImage(out Bitmap b); return b; }));
             Assert.Contains(host.Ui(() => UI_Out.M_instance.listView1.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).ToArray()), t => t.EndsWith("图像路径下无有效图像文件"));
         }
 

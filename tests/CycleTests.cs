@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -51,6 +52,20 @@ namespace ZenviNo.Tests
             host.Ui(() => host.Control.ClearDemoJoe());
             Assert.Equal(new[] { "流程1" }, Combo());
             Assert.Equal(new[] { "流程1" }, Tabs());
+
+            // 退出时操作类转为编辑（FromClose）：按记下的 id 清除复制的流程及其页（不在第一页），操作类保留
+            op = host.ResetOp1();
+            host.Ui(() => op.RunCycle(0));
+            host.Ui(() => op.RunStop());
+            host.Ui(() => F_Main.M_instance.Hide());
+            host.Click("toolStripButton1");
+            Assert.Equal(new[] { "流程1", "*op1" }, Tabs());
+            op.RunMode = RunMode.Edit;
+            host.Ui(() => host.Control.ClearDemoJoe());
+            Assert.Equal(new[] { "流程1" }, Combo());
+            Assert.Equal(new[] { "流程1" }, Tabs());
+            Assert.Empty(Project.Instance.jobidlist);
+            Assert.Same(op, host.Control.cloneobject.visionOperates.Single());
             host.Ui(() => F_Main.M_instance.Hide());
         }
 
@@ -75,12 +90,23 @@ namespace ZenviNo.Tests
         }
 
         [Fact]
-        public void CorruptOperatorSetShowsLoadFailureAndGivesEmptySet()
+        public void CorruptOrForeignOperatorSetShowsLoadFailureGivesEmptySetAndKeepsFile()
         {
+            string path = @".\KinTai\Vision\Config\Project\MainOpera\" + Project.Instance.configuration.ProgramTitle + ".zalbeto";
             host.ResetOp1();
-            File.WriteAllText(@".\KinTai\Vision\Config\Project\MainOpera\" + Project.Instance.configuration.ProgramTitle + ".zalbeto", "坏文件");
+            File.WriteAllText(path, "坏文件");
             host.Restart();
             Assert.Equal("加载项目失败", host.Ui(() => UI_MessageBox.Instance.lbl_info.Text));
+            Assert.True(host.Ui(() => UI_MessageBox.Instance.Visible));
+            Assert.Empty(host.Control.cloneobject.visionOperates);
+            Assert.Equal("坏文件", File.ReadAllText(path));
+            host.Ui(() => UI_MessageBox.Instance.Hide());
+
+            // 操作类集合里有项目不保存的类型：不读入
+            VisionOperate op = host.ResetOp1();
+            typeof(VisionOperate).GetField("lockobje", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(op, new System.Text.StringBuilder("外来类型"));
+            host.Ui(() => host.Control.cloneobject.SaveOperate(host.Control));
+            host.Restart();
             Assert.True(host.Ui(() => UI_MessageBox.Instance.Visible));
             Assert.Empty(host.Control.cloneobject.visionOperates);
             host.Ui(() => UI_MessageBox.Instance.Hide());

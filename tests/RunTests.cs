@@ -20,7 +20,7 @@ namespace ZenviNo.Tests
         }
 
         private string[][] Table() => host.Ui(() => Host.Field<ListView>(host.Control, "listView1").Items.Cast<ListViewItem>()
-            .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(3).Select(s => s.Text).ToArray()).ToArray());
+            .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray());
 
         private static List<KeyValuePair<HObject, Color>> Objects(HWindow_Final window) => Host.Field<List<KeyValuePair<HObject, Color>>>(window, "objects");
 
@@ -38,7 +38,18 @@ namespace ZenviNo.Tests
             string shown = null;
             C_KTvision.showstr handler = (i, s) => shown = s;
             C_KTvision.Showstr += handler;
-            host.RunOnce(op);
+            // 流程编辑窗体打开着，跨线程访问控件时抛出：运行线程只能经界面线程改按钮和日志
+            host.Click("toolStripButton1");
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                host.RunOnce(op);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                host.Ui(() => F_Main.M_instance.Hide());
+            }
             C_KTvision.Showstr -= handler;
             HWindow_Final window = host.Control.hWindow_Final1;
             window.h_Image.GetImageSize(out int width, out int height);
@@ -46,6 +57,11 @@ namespace ZenviNo.Tests
             Assert.Equal(new[] { "HRegion", "HXLDCont" }, Objects(window).Select(o => o.Key.GetType().Name).ToArray());
             Assert.Equal("(24.50,34.50)", Strings(window).Single());
             // X 坐标列取 Q_Y（列），Y 坐标列取 Q_X（行），都按原点和比例换算
+            Assert.Equal(new[] { new[] { "op1", "14.75", "29" } }, Table());
+            // 状态监控再取一次结果，不重复换算
+            host.Ui(() => Host.Field<ListView>(host.Control, "listView1").Items.Clear());
+            op.CreateTd();
+            host.Wait(() => Table().Length > 0);
             Assert.Equal(new[] { new[] { "op1", "14.75", "29" } }, Table());
             Assert.Equal("OK", shown);
             Assert.Equal(Color.Green, window.Resulestr.ForeColor);
@@ -90,7 +106,7 @@ namespace ZenviNo.Tests
         }
 
         [Fact]
-        public void NoShapeGivesRedNgAndEmptyFolderGivesNgWithMessage()
+        public void NoShapeGivesRedNgEmptyFolderGivesMessageAndMissingJobKeepsOperatorReady()
         {
             Host.SetImages(Host.Blobs());
             VisionOperate op = host.ResetOp1();
@@ -105,6 +121,9 @@ namespace ZenviNo.Tests
             Assert.Equal("NG", host.Control.hWindow_Final1.Resulestrtex);
             Assert.EndsWith("图像路径下无有效图像文件", host.LastOutput());
 
+            // 流程 id 已不存在：这次不运行，运行线程留着，下一次照常执行
+            host.Ui(() => op.RunOnce(99));
+            host.Wait(() => op.RunMode == RunMode.Stop);
             Host.SetImages(Host.Blobs(10, 20, 30));
             host.RunOnce(op);
             Assert.Equal("OK", host.Control.hWindow_Final1.Resulestrtex);

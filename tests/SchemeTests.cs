@@ -25,10 +25,26 @@ namespace ZenviNo.Tests
             host.Ui(() => host.Control.hWindow_Final1.Resulestrtex = "");
             host.Click("toolStripButton2");
             host.Wait(() => host.Control.hWindow_Final1.Resulestrtex == "OK");
+            // 结果文字在运行中就到了：等这次运行结束，下一次执行一次才不会在它收尾时丢掉
+            host.Wait(() => host.Control.Operatetool.GetRunstate() == RunState.Stop);
         }
 
         [Fact]
-        public void CreateOpenAndDeleteSchemes()
+        public void CreateOpenAndDeleteSchemesUnderARootOfAnyLength()
+        {
+            // 根目录取当前目录的完整路径（同一个文件夹，长度不是两个字符）
+            Configuration.Systempath = System.Environment.CurrentDirectory;
+            try
+            {
+                CreateOpenAndDeleteSchemes();
+            }
+            finally
+            {
+                Configuration.Systempath = "./";
+            }
+        }
+
+        private void CreateOpenAndDeleteSchemes()
         {
             Host.SetImages(Host.Blobs(10, 20, 30));
             host.ResetOp1();
