@@ -191,9 +191,6 @@ namespace ZenviNo
                         {
                             cloneobject = Cloneobject.LoadProject(this, path);
                         }
-                        else
-                        {
-                        }
                     }
                     catch
                     {
@@ -452,10 +449,6 @@ namespace ZenviNo
                 {
                     vision.Changejobid = false;
                 }
-                foreach (VisionOperate vision in cloneobject.visionOperates)
-                {
-                    vision.Changejobid = false;
-                }
                 Project.Instance.jobidlist.Clear();
                 cloneobject.visionOperates.Clear();
             }
@@ -657,8 +650,7 @@ namespace ZenviNo
             {
                 Operatetool = cloneobject.visionOperates[0];
             }
-            int? aa = Project.Instance.curEngine.L_jobList.FirstOrDefault(c => c.ProjectInfo.ProjectName == Cthreadname.Text).ProjectInfo.ProjectID;
-            Operatetool.RunOnce((int)aa);
+            Operatetool.RunOnce(Project.Instance.curEngine.L_jobList.FirstOrDefault(c => c.ProjectInfo.ProjectName == Cthreadname.Text).ProjectInfo.ProjectID);
         }
 
         /// <summary>
@@ -699,8 +691,7 @@ namespace ZenviNo
         /// </summary>
         void ShowDataxld(string operatename, int jobnum)
         {
-            int index;
-            index = cloneobject.visionOperates[Convert.ToInt32(operatename) - 1].OperateImnum;
+            int index = cloneobject.visionOperates[Convert.ToInt32(operatename) - 1].OperateImnum;
             Alineimage?.Invoke(index, cloneobject.visionOperates[Convert.ToInt32(operatename) - 1].himage);
             cloneobject.visionOperates[Convert.ToInt32(operatename) - 1].himage.GetImageSize(out int width, out int height);
             HXLDCont cont1 = new HXLDCont();
@@ -967,20 +958,16 @@ namespace ZenviNo
                         if (listView1 != null)
                             listView1.Clear();
                         listView1.View = View.Details;
-                        // num is the index of the last result. With an empty list it is -1: the
+                        // lastIndex is the index of the last result. With an empty list it is -1: the
                         // view is cleared, no column is found, and nothing is added.
-                        int num = commonResults.Count - 1;
-                        //显示标志
-                        int num1 = 0;
+                        int lastIndex = commonResults.Count - 1;
+                        //显示的列数
+                        int shownColumns = 0;
                         // xian marks which of the 14 headers in bt become columns. Index 0, the
                         // operator name, is always shown. Index 1 is titled "X" but is filled from
                         // Q_Y, and index 2 is titled "Y" but is filled from Q_X.
                         bool[] xian = new bool[14] { true, false, false, false, false, false, false, false, false, false, false, false, false, false };
                         string[] bt = new string[14] { "操作类名称", "X坐标", "Y坐标", "角度", "最小分数", "缩放比例", "像素比例", "原点X坐标", "原点Y坐标", "半径", "圆度", "直径", "距离", "检测结果" };
-                        string[] item1 = new string[14];
-                        string[] item = new string[num + 1];
-
-                        item1[0] = str;
                         if (resuleteme != null)
                             resuleteme = new List<List<string>>();
                         else
@@ -989,159 +976,159 @@ namespace ZenviNo
                         // index 13 non-empty text. Its values for all results are then collected,
                         // so resuleteme[j] holds one list per shown column with one entry per
                         // result.
-                        if (num >= 0)
+                        if (lastIndex >= 0)
                         {
-                            if (commonResults[num].Q_Y != 0)
+                            if (commonResults[lastIndex].Q_Y != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[1] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Q_Y.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Q_X != 0)
+                            if (commonResults[lastIndex].Q_X != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[2] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Q_X.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Q_Angle != 0)
+                            if (commonResults[lastIndex].Q_Angle != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[3] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Q_Angle.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Q_Socre != 0)
+                            if (commonResults[lastIndex].Q_Socre != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[4] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Q_Socre.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Q_Scale != 0)
+                            if (commonResults[lastIndex].Q_Scale != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[5] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Q_Scale.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Q_Pscale != 0)
+                            if (commonResults[lastIndex].Q_Pscale != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[6] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Q_Pscale.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Image_piX != 0)
+                            if (commonResults[lastIndex].Image_piX != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[7] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Image_piX.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Image_piY != 0)
+                            if (commonResults[lastIndex].Image_piY != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[8] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Image_piY.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Radius != 0)
+                            if (commonResults[lastIndex].Radius != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[9] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Radius.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Circular != 0)
+                            if (commonResults[lastIndex].Circular != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[10] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Circular.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Diameter != 0)
+                            if (commonResults[lastIndex].Diameter != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[11] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Diameter.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].Distance != 0)
+                            if (commonResults[lastIndex].Distance != 0)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[12] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].Distance.ToString());
                                 }
                                 resuleteme.Add(s);
                             }
-                            if (commonResults[num].str != String.Empty)
+                            if (commonResults[lastIndex].str != String.Empty)
                             {
-                                num1++;
+                                shownColumns++;
                                 xian[13] = true;
                                 List<string> s = new List<string>();
-                                for (int a = 0; a < num + 1; a++)
+                                for (int a = 0; a < lastIndex + 1; a++)
                                 {
                                     s.Add(commonResults[a].str);
                                 }
                                 resuleteme.Add(s);
                             }
                         }
-                        if (num1 > 0)
+                        if (shownColumns > 0)
                         {
                             // Every column gets the same width, with the operator-name column
                             // included. For example, a 640-pixel-wide view with 3 data columns
                             // gives (640 − 25) / 4 = 153 pixels each.
-                            int num2 = (listView1.Width - 25) / (num1 + 1);
-                            listView1.Items.Add(item1[0]);
+                            int columnWidth = (listView1.Width - 25) / (shownColumns + 1);
+                            listView1.Items.Add(str);
                             if (resule0 == null)
                                 resule0 = new List<string>();
                             else resule0.Clear();
@@ -1185,7 +1172,7 @@ namespace ZenviNo
                             {
                                 if (xian[i])
                                 {
-                                    listView1.Columns.Add(bt[i], num2, HorizontalAlignment.Left);
+                                    listView1.Columns.Add(bt[i], columnWidth, HorizontalAlignment.Left);
                                     // The transpose below already takes every shown column, so it runs
                                     // once, at the first value column (the name column is the other).
                                     if (i > 0 && listView1.Columns.Count == 2)
@@ -1197,9 +1184,9 @@ namespace ZenviNo
                                         // result's value from every column, which gives one row
                                         // per result. Only the first 13 results have a list, so
                                         // results beyond index 12 are dropped.
-                                        for (int j = 0; j < num1; j++)
+                                        for (int j = 0; j < shownColumns; j++)
                                         {
-                                            for (int k = 0; k < num + 1; k++)
+                                            for (int k = 0; k < lastIndex + 1; k++)
                                             {
                                                 switch (k)
                                                 {
@@ -1257,7 +1244,7 @@ namespace ZenviNo
                                                 }
                                             }
                                         }
-                                        for (int a = 0; a < num + 1; a++)
+                                        for (int a = 0; a < lastIndex + 1; a++)
                                         {
                                             switch (a)
                                             {
@@ -1323,7 +1310,7 @@ namespace ZenviNo
                                                 // this control's font, and each row joins the group
                                                 // created by AddTwoGroups.
                                                 if (listView1.Items.Count < j + 1)
-                                                    listView1.Items.Add(item1[0]);
+                                                    listView1.Items.Add(str);
                                                 listView1.Items[j].SubItems.Add(resulelase[j][k], Color.Red, Color.Red, this.Font);
                                                 listView1.Items[j].Group = listView1.Groups[0];
                                             }
