@@ -35,8 +35,6 @@ namespace ZenviNo
 		{
 			// Sends img to the pane whose Tag equals jobname in the layout currently selected. If
 			// no pane has that Tag, nothing is shown and no error is raised.
-			string  cjobnames;
-			cjobnames=jobname;
 			// Project.Instance.FromType picks the layout, not the type of the child found in
 			// control. A FromType value with no case below does nothing.
 			switch (Project.Instance.FromType)
@@ -67,7 +65,7 @@ namespace ZenviNo
 								// NullReferenceException here. The match is an exact,
 								// case-sensitive string comparison, so a Tag of "01" or " 1" never
 								// matches a jobname of "1".
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
 								}
@@ -88,7 +86,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_TwoImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
 								}
@@ -110,11 +108,11 @@ namespace ZenviNo
 							// ThreeFrom keeps pane "1" in tableLayoutPanel1 and every other pane
 							// in tableLayoutPanel2. Any jobname other than "1" is therefore
 							// searched only in the second table.
-							if (cjobnames=="1")
+							if (jobname=="1")
 							{
 								foreach (Control ctrtab in C_ThreeImage.M_instance.tableLayoutPanel1.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
 									}
@@ -125,7 +123,7 @@ namespace ZenviNo
 							{
 								foreach (Control ctrtab in C_ThreeImage.M_instance.tableLayoutPanel2.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
 									}
@@ -148,7 +146,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_FourImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
 								}
@@ -169,7 +167,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_SixImageo.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
 								}
@@ -192,33 +190,33 @@ namespace ZenviNo
 							// tableLayoutPanel3, "2" and "3" are in tableLayoutPanel4, and "4" to
 							// "6" are in tableLayoutPanel2. Any other name, for example "7", is
 							// shown nowhere.
-							if (cjobnames=="1" ) 
+							if (jobname=="1" ) 
 							{
 								foreach (Control ctrtab in C_SixImaget.M_instance.tableLayoutPanel3.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
 									}
 								}
 								
 							}
-							else if(cjobnames=="2"||cjobnames=="3")
+							else if(jobname=="2"||jobname=="3")
 							{
 								foreach (Control ctrtab in C_SixImaget.M_instance.tableLayoutPanel4.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
 									}
 								}
 							}
 							
-							else if (cjobnames=="4"||cjobnames=="5"||cjobnames=="6")
+							else if (jobname=="4"||jobname=="5"||jobname=="6")
 							{
 								foreach (Control ctrtab in C_SixImaget.M_instance.tableLayoutPanel2.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
 									}
@@ -240,7 +238,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_NineImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
 								}
@@ -266,13 +264,11 @@ namespace ZenviNo
 			
 		}
 		//清除对应窗口图片数据重新绑定
-		public void ClearSelectWindow(Control control,HImage img,string Visionoperateid)
+		public void ClearSelectWindow(Control control,HImage img,string jobname)
 		{
 			// Uses the same routing as SelectHWshowImage but re-binds img to the pane named by
-			// Visionoperateid. In the multi-pane cases below, ClearWindow runs on that pane before
+			// jobname. In the multi-pane cases below, ClearWindow runs on that pane before
 			// the bind.
-			string  cjobnames;
-			cjobnames=Visionoperateid;
 			switch (Project.Instance.FromType)
 			{
 				case FromType.OneFrom:
@@ -288,7 +284,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_OneImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
 								}
@@ -311,7 +307,7 @@ namespace ZenviNo
 							{
 								// The clear comes before the bind. Swapping the two calls would
 								// run the clear on the image just bound.
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).ClearWindow();
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
@@ -331,11 +327,11 @@ namespace ZenviNo
 						    ||ctr.GetType().ToString()=="ZenviNo.C_SixImaget"
 						    ||ctr.GetType().ToString()=="ZenviNo.C_NineImage")
 						{
-							if (cjobnames=="1")
+							if (jobname=="1")
 							{
 								foreach (Control ctrtab in C_ThreeImage.M_instance.tableLayoutPanel1.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).ClearWindow();
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
@@ -347,7 +343,7 @@ namespace ZenviNo
 							{
 								foreach (Control ctrtab in C_ThreeImage.M_instance.tableLayoutPanel2.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).ClearWindow();
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
@@ -371,7 +367,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_FourImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).ClearWindow();
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
@@ -393,7 +389,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_SixImageo.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).ClearWindow();
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
@@ -413,11 +409,11 @@ namespace ZenviNo
 						    ||ctr.GetType().ToString()=="ZenviNo.C_SixImaget"
 						    ||ctr.GetType().ToString()=="ZenviNo.C_NineImage")
 						{
-							if (cjobnames=="1" ) 
+							if (jobname=="1" ) 
 							{
 								foreach (Control ctrtab in C_SixImaget.M_instance.tableLayoutPanel3.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).ClearWindow();
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
@@ -425,11 +421,11 @@ namespace ZenviNo
 								}
 								
 							}
-							else if(cjobnames=="2"||cjobnames=="3")
+							else if(jobname=="2"||jobname=="3")
 							{
 								foreach (Control ctrtab in C_SixImaget.M_instance.tableLayoutPanel4.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).ClearWindow();
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
@@ -437,11 +433,11 @@ namespace ZenviNo
 								}
 							}
 							
-							else if (cjobnames=="4"||cjobnames=="5"||cjobnames=="6")
+							else if (jobname=="4"||jobname=="5"||jobname=="6")
 							{
 								foreach (Control ctrtab in C_SixImaget.M_instance.tableLayoutPanel2.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).ClearWindow();
 										((HWindow_Final)ctrtab).HobjectToHimage(img);
@@ -464,7 +460,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_NineImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).ClearWindow();
 									((HWindow_Final)ctrtab).HobjectToHimage(img);
@@ -477,7 +473,7 @@ namespace ZenviNo
 					foreach (Control ctr in control.Controls)
 					{
 						// In NineOne every HWindow_Final directly inside control is cleared and
-						// re-bound, and Visionoperateid is not used.
+						// re-bound, and jobname is not used.
 						if (ctr.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final")
 						{
 									((HWindow_Final)ctr).ClearWindow();
@@ -680,8 +676,6 @@ namespace ZenviNo
 			// Draws obj in the given colour over the pane whose Tag equals jobname, using the same
 			// layout and table routing as SelectHWshowImage. There is no NineOne case, so no
 			// overlay is drawn while the single large pane is active.
-			string  cjobnames;
-			cjobnames=jobname;
 			switch (Project.Instance.FromType)
 			{
 					case FromType.OneFrom:
@@ -693,7 +687,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_OneImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).DispObj(obj, color);
 								}
@@ -714,7 +708,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_TwoImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).DispObj(obj, color);
 								}
@@ -735,11 +729,11 @@ namespace ZenviNo
 						{
 							// Uses the same split as the image path: "1" is in tableLayoutPanel1
 							// and every other name is in tableLayoutPanel2.
-							if (cjobnames=="1")
+							if (jobname=="1")
 							{
 								foreach (Control ctrtab in C_ThreeImage.M_instance.tableLayoutPanel1.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).DispObj(obj, color);
 									}
@@ -750,7 +744,7 @@ namespace ZenviNo
 							{
 								foreach (Control ctrtab in C_ThreeImage.M_instance.tableLayoutPanel2.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).DispObj(obj, color);
 									}
@@ -773,7 +767,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_FourImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).DispObj(obj, color);
 								}
@@ -794,7 +788,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_SixImageo.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).DispObj(obj, color);
 								}
@@ -815,33 +809,33 @@ namespace ZenviNo
 						{
 							// Uses the same three-table split as SelectHWshowImage. Names outside
 							// "1" to "6" draw nothing.
-							if (cjobnames=="1" ) 
+							if (jobname=="1" ) 
 							{
 								foreach (Control ctrtab in C_SixImaget.M_instance.tableLayoutPanel3.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).DispObj(obj, color);
 									}
 								}
 								
 							}
-							else if(cjobnames=="2"||cjobnames=="3")
+							else if(jobname=="2"||jobname=="3")
 							{
 								foreach (Control ctrtab in C_SixImaget.M_instance.tableLayoutPanel4.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).DispObj(obj, color);
 									}
 								}
 							}
 							
-							else if (cjobnames=="4"||cjobnames=="5"||cjobnames=="6")
+							else if (jobname=="4"||jobname=="5"||jobname=="6")
 							{
 								foreach (Control ctrtab in C_SixImaget.M_instance.tableLayoutPanel2.Controls)
 								{
-									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+									if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 									{
 										((HWindow_Final)ctrtab).DispObj(obj, color);
 									}
@@ -863,7 +857,7 @@ namespace ZenviNo
 						{
 							foreach (Control ctrtab in C_NineImage.M_instance.tableLayoutPanel1.Controls)
 							{
-								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==cjobnames)
+								if (ctrtab.GetType().ToString()=="ChoiceTech.Halcon.Control.HWindow_Final"&&ctrtab.Tag.ToString()==jobname)
 								{
 									((HWindow_Final)ctrtab).DispObj(obj, color);
 								}
