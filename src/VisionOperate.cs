@@ -131,10 +131,10 @@ namespace ZenviNo
         /// </summary>
         public void Createopera()
         {
-            Project.ImageScalesX = (GetscaleX);
-            Project.ImageOriginsX=(GetoriginX);
-            Project.ImageScalesY = (GetscaleY);
-            Project.ImageOriginsY = (GetoriginY);
+            Project.ImageScalesX = GetscaleX;
+            Project.ImageOriginsX = GetoriginX;
+            Project.ImageScalesY = GetscaleY;
+            Project.ImageOriginsY = GetoriginY;
             Solution.Show = Show;
             Project.Resultcom = GetSelectresult;
             CreateThread();
@@ -592,7 +592,6 @@ namespace ZenviNo
         /// </summary>
         public int Jobnumber()
         {
-            int jobid = 0;
             Solution tempengine = new Solution();
             foreach (Solution flow in Project.Instance.L_engineList)
             {
@@ -601,8 +600,7 @@ namespace ZenviNo
                     tempengine = Project.Instance.FindEngineByName(flow.schemeName);
                 }
             }
-            jobid = tempengine.L_jobList.Count;            
-            return jobid;
+            return tempengine.L_jobList.Count;
         }
 
         /// <summary>
@@ -627,7 +625,7 @@ namespace ZenviNo
         public void GetImageH(string Modelname,out Bitmap res)
         {
             Cthread job = Cthread.FindJobByID(JobID);
-            HImage outputobject = (HImage)(job.GeOutPutdataByName(Modelname, DataType.Image.ToString(), "图像"));
+            HImage outputobject = (HImage)job.GeOutPutdataByName(Modelname, DataType.Image.ToString(), "图像");
 
             res = HObjectbmp(outputobject);
         }
@@ -862,8 +860,7 @@ namespace ZenviNo
                 }
 
             }
-            jobid = newprojectid;
-            return jobid;
+            return newprojectid;
         }
         /// <summary>
         /// 线程停止
@@ -1081,10 +1078,6 @@ namespace ZenviNo
                     if (index == operaid.ToString())
                     {
                         File.SetAttributes(names[i], FileAttributes.Normal);
-                        string fileName = names[i];
-                        FileInfo fileInfo = new FileInfo(fileName);
-                        fileInfo.Attributes = FileAttributes.Normal;
-                        File.Delete(fileName);
                         File.Delete(names[i]);
                     }
                 }
